@@ -205,9 +205,8 @@ public class AdController : MonoBehaviour
 	
 	public void ShowRewardedVideo()
 	{
-		// One DecideRewardedVideoAd attempt is made per '+'-separated entry, using indexes 1..,
-		// not the entry values. An empty rewardVideoPref still yields one entry, so index 1 is
-		// tried. Entries past the third match no case and do nothing.
+		// One DecideRewardedVideoAd attempt is made per '+'-separated network number, in the
+		// configured order. Numbers that match no case do nothing.
 		string[] adProfArray=AdConstants.rewardVideoPref.Split('+');
 		AdConstants.sawRewardedAd=false;
 
@@ -219,7 +218,7 @@ public class AdController : MonoBehaviour
 		for(int i=0;AdConstants.showAd && i<adProfArray.Length;i++)
 		{
 			Debug.Log("cvcc "+i);
-			DecideRewardedVideoAd(i+1);
+			DecideRewardedVideoAd(int.Parse(adProfArray[i]));
 		}
 		
 		// isRewardedAd is reset after the loop returns, which can be before an asynchronous ad

@@ -31,10 +31,8 @@ public class VersusMenuListener : MonoBehaviour {
 			// Knockout pairs are looked up with a 1-based enemyIndex, so it must be at least 1
 			// before this runs.
 			UFEBridgeScript.instance.enemyIndex =  UFEBridgeScript.instance.enemyIndex;
-			UFEBridgeScript.instance.enemyIndex = GameConstants.KnouckoutPairs[UFEBridgeScript.instance.enemyIndex - 1, 0];
-			// This row uses enemyIndex after the line above has already replaced it, not the
-			// original value.
 			UFEBridgeScript.instance.enemy2Index = GameConstants.KnouckoutPairs[UFEBridgeScript.instance.enemyIndex - 1, 1];
+			UFEBridgeScript.instance.enemyIndex = GameConstants.KnouckoutPairs[UFEBridgeScript.instance.enemyIndex - 1, 0];
 		} else if (UFE.gameMode == GameMode.MapMode) {
 			if (Assets.Plugins.SmartLevelsMap.Scripts.PlayerPrefsMapProgressManager.Episode == 2) {
 
