@@ -155,4 +155,5 @@ namespace UnityEngine.SceneManagement
 	}
 }
 
-namespace UnityEngine.Advertisements { }
+// ComboManager names this namespace but uses nothing in it.
+namespace UnityEngine.Advertisements { internal static class Unused { } }

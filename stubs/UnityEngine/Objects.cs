@@ -26,6 +26,7 @@ namespace UnityEngine
 		public override string ToString() { return name; }
 
 		public static void Destroy(Object obj) { if (obj) StandIn.destroyQueue.Add(obj); }
+		public static void DestroyImmediate(Object obj) { if (obj) StandIn.DestroyNow(obj); }
 
 		/// <summary>A GameObject fresh from Resources is adopted: renamed "(Clone)" and activated.</summary>
 		public static Object Instantiate(Object original)
