@@ -148,6 +148,7 @@ public class UFEBridgeScript : MonoBehaviour
 	{
 		UFE.EndGame();
 		state = MenuState.MAP_MENU;
+		HeaderMenu.SetActive(true);
 		Instantiate(Resources.Load("Menus/MapMenu"));
 	}
 

@@ -76,7 +76,7 @@ public static class GameAssets
 		var cfg = ScriptableObject.CreateInstance<GlobalInfo>();
 		cfg.characters = Many(23, i => {
 			var c = ScriptableObject.CreateInstance<CharacterInfo>();
-			c.characterName = i == 0 ? "Player" : "Fighter " + i;  // 0: the player's name; 1-12 enemies; 13-22 the player's fighters
+			c.name = c.characterName = i == 0 ? "Player" : "Fighter " + i;  // 0: the player's name; 1-12 enemies; 13-22 the player's fighters
 			c.lifePoints = 1000; c.maxGaugePoints = 100;
 			return c;
 		});
