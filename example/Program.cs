@@ -58,7 +58,8 @@ static class Program
 			try
 			{
 				object[] arguments = count == 0 ? null : new[] { Convert(argument, method.GetParameters()[0].ParameterType) };
-				method.Invoke(method.IsStatic ? null : component, arguments);
+				object result = method.Invoke(method.IsStatic ? null : component, arguments);
+				if (method.ReturnType != typeof(void)) Console.WriteLine(result);
 			}
 			catch (Exception e) { Debug.LogException(e is TargetInvocationException ? e.InnerException : e); }
 			return;
