@@ -93,8 +93,6 @@ public class UFE : MonoBehaviour
 		else CloseScreen();
 	}
 
-	public static bool isPaused() { return paused; }
-
 	public static void StartMainMenuScreen() { StartMainMenuScreen(0); }
 	public static void StartMainMenuScreen(float fadeTime)
 	{

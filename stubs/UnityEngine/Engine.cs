@@ -31,7 +31,7 @@ namespace UnityEngine
 		public static void Quit() { quitRequested = true; Console.WriteLine("Application.Quit"); }
 	}
 
-	public enum KeyCode { None, Escape, Return, Space, Backspace, Tab }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -44,12 +44,8 @@ namespace UnityEngine
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static float GetFloat(string key, float defaultValue = 0) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
 		public static void Save() { }
 	}
@@ -91,7 +87,6 @@ namespace UnityEngine
 		public void Play(string stateName) { state = stateName; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { state = state }; }
 		public void SetFloat(string parameter, float value) { floats[parameter] = value; }
-		public float GetFloat(string parameter) { return floats.TryGetValue(parameter, out float v) ? v : 0; }
 	}
 
 	public class Camera : Behaviour

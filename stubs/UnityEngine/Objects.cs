@@ -77,8 +77,6 @@ namespace UnityEngine
 			StandIn.objects.Add(this);
 		}
 
-		public bool CompareTag(string other) { return tag == other; }
-
 		public void SetActive(bool value)
 		{
 			if (active == value) return;
@@ -90,18 +88,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
 		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
-		public T GetComponentInChildren<T>(bool includeInactive = false)
-		{
-			if (!includeInactive && !activeInHierarchy) return default(T);
-			T found = GetComponent<T>();
-			if (found != null) return found;
-			foreach (Transform child in transform.children)
-			{
-				found = child.gameObject.GetComponentInChildren<T>(includeInactive);
-				if (found != null) return found;
-			}
-			return default(T);
-		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -146,7 +132,6 @@ namespace UnityEngine
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-		public T GetComponentInChildren<T>(bool includeInactive = false) { return owner.GetComponentInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
 	}
 
@@ -183,14 +168,12 @@ namespace UnityEngine
 			coroutine.Step();
 			return coroutine;
 		}
-		public void StopAllCoroutines() { StandIn.coroutines.RemoveAll(c => c.owner == this); }
 
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			StandIn.invokes.Add(new StandIn.Invocation { owner = this, method = methodName, at = Time.time + time, rate = repeatRate });
 		}
-		public void CancelInvoke() { StandIn.invokes.RemoveAll(i => i.owner == this); }
 	}
 
 	public class YieldInstruction { }

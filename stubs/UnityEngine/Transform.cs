@@ -39,7 +39,6 @@ namespace UnityEngine
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public Transform Find(string childName) { return children.Find(c => c.name == childName); }
 
 		public Vector3 lossyScale
 		{
@@ -65,7 +64,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void LookAt(Transform target) { LookAt(target, Vector3.up); }
@@ -77,12 +75,6 @@ namespace UnityEngine
 
 		/// <summary>Moves along the object's own axes.</summary>
 		public void Translate(Vector3 translation) { position += rotation * translation; }
-	}
-
-	public struct Vector2
-	{
-		public float x, y;
-		public Vector2(float x, float y) { this.x = x; this.y = y; }
 	}
 
 	public struct Vector3
@@ -107,7 +99,6 @@ namespace UnityEngine
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
-		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public override string ToString() { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")"; }
 	}
 
@@ -196,9 +187,6 @@ namespace UnityEngine
 			if (delta > 180) delta -= 360;
 			return a + delta * Clamp01(t);
 		}
-		public static float Abs(float value) { return Math.Abs(value); }
-		public static float Min(float a, float b) { return Math.Min(a, b); }
-		public static float Max(float a, float b) { return Math.Max(a, b); }
 	}
 
 	public static class Random
@@ -220,7 +208,6 @@ namespace UnityEngine
 		public static Color red { get { return new Color(1, 0, 0); } }
 		public static Color green { get { return new Color(0, 1, 0); } }
 		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 		public static implicit operator Color32(Color c)
 		{
 			return new Color32(Byte(c.r), Byte(c.g), Byte(c.b), Byte(c.a));

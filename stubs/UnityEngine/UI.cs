@@ -36,22 +36,12 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Events
 {
-	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
-
-	public class UnityEvent
-	{
-		readonly List<UnityAction> listeners = new List<UnityAction>();
-		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-		public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
-	}
 
 	public class UnityEvent<T0>
 	{
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
 		public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in listeners.ToArray()) call(arg0); }
 	}
 }
@@ -64,7 +54,6 @@ namespace UnityEngine.EventSystems
 	{
 		public BaseEventData(EventSystem eventSystem) { currentInputModule = eventSystem; }
 		public EventSystem currentInputModule { get; }
-		public GameObject selectedObject { get { return currentInputModule.currentSelectedGameObject; } }
 	}
 
 	public class EventTrigger : MonoBehaviour
@@ -84,8 +73,6 @@ namespace UnityEngine.EventSystems
 			foreach (Entry entry in triggers.ToArray())
 				if (entry.eventID == id) entry.callback.Invoke(eventData);
 		}
-		public virtual void OnPointerDown(BaseEventData eventData) { Execute(EventTriggerType.PointerDown, eventData); }
-		public virtual void OnPointerUp(BaseEventData eventData) { Execute(EventTriggerType.PointerUp, eventData); }
 		public virtual void OnPointerClick(BaseEventData eventData) { Execute(EventTriggerType.PointerClick, eventData); }
 		public virtual void OnSelect(BaseEventData eventData) { Execute(EventTriggerType.Select, eventData); }
 		public virtual void OnDeselect(BaseEventData eventData) { Execute(EventTriggerType.Deselect, eventData); }
@@ -95,7 +82,6 @@ namespace UnityEngine.EventSystems
 	public class EventSystem : MonoBehaviour
 	{
 		public GameObject currentSelectedGameObject { get; private set; }
-		public void SetSelectedGameObject(GameObject selected) { SetSelectedGameObject(selected, new BaseEventData(this)); }
 		public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
 		{
 			if (selected == currentSelectedGameObject) return;
