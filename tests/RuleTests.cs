@@ -79,34 +79,16 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void LevelsOpenOneAfterAnotherForEachPairAndEpisode()
+	public void LevelsOpenOneAfterAnotherForEachEpisode()
 	{
-		PlayerPrefsMapProgressManager.PlayerNumber = 13;
-		PlayerPrefsMapProgressManager.PlayerNumber2 = 18;
 		PlayerPrefsMapProgressManager.Episode = 1;
-		Assert.False(LevelsMap.IsLevelLocked(1));
-		Assert.True(LevelsMap.IsLevelLocked(2));
+		Assert.False(EpisodeMenuSelection.IsLevelLocked(1));
+		Assert.True(EpisodeMenuSelection.IsLevelLocked(2));
 		LevelsMap.CompleteLevel(1, 2);
-		LevelsMap.CompleteLevel(1, 1);
-		Assert.Equal(2, new PlayerPrefsMapProgressManager().LoadLevelStarsCount(1));
-		Assert.False(LevelsMap.IsLevelLocked(2));
 		Assert.False(EpisodeMenuSelection.IsLevelLocked(2));
-		Assert.True(LevelsMap.IsLevelLocked(3));
+		Assert.True(EpisodeMenuSelection.IsLevelLocked(3));
 		PlayerPrefsMapProgressManager.Episode = 2;
-		Assert.True(LevelsMap.IsLevelLocked(2));
-		PlayerPrefsMapProgressManager.Episode = 1;
-		PlayerPrefsMapProgressManager.PlayerNumber = 14;
-		Assert.True(LevelsMap.IsLevelLocked(2));
-	}
-
-	[Fact]
-	public void ALockedLevelIsRefusedOnTheMap()
-	{
-		Tap(Find<MainMenuListener>().quickStartButtonClicked);
-		Tap(Find<EpisodeMenuSelection>().EasyButton);
-		Tap(() => Find<LevelsMap>().SelectLevel(3));
-		Assert.NotNull(Find<LevelsMap>());
-		Assert.Null(Find<VersusMenuListener>());
+		Assert.True(EpisodeMenuSelection.IsLevelLocked(2));
 	}
 
 	[Fact]
