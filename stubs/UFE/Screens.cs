@@ -7,7 +7,6 @@ public class UFEScreen : MonoBehaviour
 	public GameObject highlightedOption;
 
 	public virtual void OnShow() { }
-	public virtual void OnHide() { }
 	public virtual void DoFixedUpdate() { }
 
 	// Runs each frame from DoFixedUpdate: Escape is the cancel key.

@@ -159,11 +159,7 @@ public class UFE : MonoBehaviour
 
 	static void CloseScreen()
 	{
-		if (currentScreen != null)
-		{
-			currentScreen.OnHide();
-			DestroyImmediate(currentScreen.transform.root.gameObject);
-		}
+		if (currentScreen != null) DestroyImmediate(currentScreen.transform.root.gameObject);
 		currentScreen = null;
 	}
 
