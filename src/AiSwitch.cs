@@ -103,8 +103,10 @@ public class AiSwitch : MonoBehaviour
 			Instantiate (Resources.Load ("SubMenus/SwitchDialog"));
 			
 			
-			// False means the next INIT uses full lifePoints instead of GetHealth.
-			GameConstants.EnemySwitch = false;
+			// True makes the restarted battle's INIT call GetHealth, as the half-health switch does.
+			GameConstants.EnemySwitch = true;
+			GameConstants.ExceptPlayerSwitch = true;
+			GameConstants.PlayerSwitch = false;
 			
 			if (GameConstants.Enemy1True) {
 				UFE.config.player2Character = UFE.config.characters [UFEBridgeScript.instance.enemyIndex];

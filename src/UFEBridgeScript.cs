@@ -141,6 +141,7 @@ public class UFEBridgeScript : MonoBehaviour
 	public void GoToKnockoutModeScreen()
 	{
 		UFE.EndGame();
+		HeaderMenu.GetComponent<HeaderMenuListener>().updateCoins();
 		Instantiate(Resources.Load("Menus/SuddenDeathTournament"));
 	}
 
@@ -149,6 +150,7 @@ public class UFEBridgeScript : MonoBehaviour
 		UFE.EndGame();
 		state = MenuState.MAP_MENU;
 		HeaderMenu.SetActive(true);
+		HeaderMenu.GetComponent<HeaderMenuListener>().updateCoins();
 		Instantiate(Resources.Load("Menus/MapMenu"));
 	}
 

@@ -250,8 +250,10 @@ public class UserProfileData : MonoBehaviour {
 			buyButton.SetActive (false);
 			okButton.SetActive (true);
 			status.text = "bought successfully";
+			StatuBg.SetActive (true);
 		}else{
 			status.text = "not enough Coins";
+			StatuBg.SetActive (true);
 			GameObject.FindGameObjectWithTag ("Header").GetComponent<HeaderMenuListener> ().updateCoins ();
 		}
 		// The status text clears after 0.5 s whether or not the purchase succeeded.

@@ -40,7 +40,10 @@ public class JobTests : GameTest
 		menu.YoutubeLink();
 		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=" + AdConstants.packageName, Printed());
 		menu.SoundOnOff(true);
+		Tap(Find<HeaderMenuListener>().homeButtonClicked);
+		Run(0.1f);
 		Assert.False(UFE.config.music);
+		Assert.True(Find<MainMenuListener>().musicToggle.isOn);
 		StandIn.Press("Escape");
 		Assert.True(Application.quitRequested);
 	}
@@ -71,8 +74,10 @@ public class JobTests : GameTest
 		UserProfileData profile = Find<UserProfileData>();
 		Tap(() => profile.ItemButtonClicked(GameObject.Find("2")));
 		Assert.True(profile.buyButton.activeSelf);
+		Run(3);
 		Tap(profile.unlockItem);
 		Assert.Equal("bought successfully", profile.status.text);
+		Assert.True(profile.StatuBg.activeSelf);
 		Assert.Equal(50, GameConstants.getCoins());
 		Tap(() => profile.ItemButtonClicked(GameObject.Find("8")));
 		Tap(profile.unlockItem2);
@@ -114,6 +119,7 @@ public class JobTests : GameTest
 		Assert.Equal(GameConstants.getCoins().ToString(), result.coinLabel.text);
 		Assert.InRange(GameConstants.getCoins(), 10, 20);
 		Tap(UFEBridgeScript.instance.GoToMapModeScreen);
+		Assert.Equal(GameConstants.getCoins().ToString(), Find<HeaderMenuListener>().coinsLabel.text);
 		Assert.False(LevelsMap.IsLevelLocked(2));
 		Assert.Null(Find<DefaultVersusModeAfterBattleScreen>());
 	}
@@ -197,6 +203,7 @@ public class JobTests : GameTest
 		StandIn.Press("SwitchPlayer");
 		Run(0.5f);
 		Assert.Same(UFE.config.characters[18], UFE.config.player1Character);
+		Assert.Null(GameObject.Find("SwitchDialog(Clone)"));
 		Assert.Equal(1000, UFE.config.player1Character.currentLifePoints);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("WaitingPlayer1"));
 		StandIn.Press("SwitchPlayer");

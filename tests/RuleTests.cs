@@ -201,7 +201,7 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void EnemySwitchAtHalfLifeKeepsBothSidesLife()
+	public void EnemySwitchAtHalfLifeAndByButtonKeepsEveryLife()
 	{
 		OpenMapLevel(1);
 		int first = UFEBridgeScript.instance.enemyIndex, second = UFEBridgeScript.instance.enemy2Index;
@@ -219,6 +219,13 @@ public class RuleTests : GameTest
 		UFE.Hit(1, 700);
 		Run(1);
 		Assert.Same(UFE.config.characters[second], UFE.config.player2Character);
+		StandIn.Press("SwitchEnemy");
+		Run(1);
+		Assert.Same(UFE.config.characters[first], UFE.config.player2Character);
+		Assert.Equal(420, DefaultBattleGUI.Share.player2.targetLife);
+		Assert.Equal(300, GameConstants.Enemy2Health);
+		Assert.Equal(750, DefaultBattleGUI.Share.player1.targetLife);
+		Assert.Equal("Model" + second + "(Clone)", GameObject.FindGameObjectWithTag("WaitingPlayer2").name);
 	}
 
 	[Fact]

@@ -11,6 +11,7 @@ using Assets.Plugins.SmartLevelsMap.Scripts;
 public static class GameAssets
 {
 	public const string StartScene = "Main";
+	static GlobalInfo config;
 
 	public static void Install()
 	{
@@ -34,7 +35,7 @@ public static class GameAssets
 			case "SubMenus/CoinsAlertDialog": return With<CoinsAlertDialog>("CoinsAlertDialog", (r, c) => c.requiredCoinsLabel = Label(r, "RequiredCoins"));
 			case "SubMenus/5StarRatingDialog": return With<GiveStarDialogManager>("5StarRatingDialog", (r, g) => { g.stars = Many(5, i => Child(r, "Star" + (i + 1))); g.OkButton = Child(r, "OkButton"); });
 			case "SubMenus/SettingsMenu": return Prefab("SettingsMenu");
-			case "SubMenus/SwitchDialog": return Prefab("SwitchDialog");
+			case "SubMenus/SwitchDialog": return With<DestroySelf>("SwitchDialog");
 			case "Screens/Battle": return Battle();
 			case "Screens/AfterBattle": return AfterBattle();
 			case "Screens/Pause": return With<DefaultPauseScreen>("Pause");
@@ -73,17 +74,20 @@ public static class GameAssets
 		cam.transform.position = new Vector3(0, 5, -20);
 		cam.SetActive(true);
 
-		var cfg = ScriptableObject.CreateInstance<GlobalInfo>();
-		cfg.characters = Many(23, i => {
-			var c = ScriptableObject.CreateInstance<CharacterInfo>();
-			c.name = c.characterName = i == 0 ? "Player" : "Fighter " + i;  // 0: the player's name; 1-12 enemies; 13-22 the player's fighters
-			c.lifePoints = 1000; c.maxGaugePoints = 100;
-			return c;
-		});
-		cfg.player1Character = cfg.characters[13]; cfg.player2Character = cfg.characters[1];
-		cfg.gameGUI.screenFadeDuration = cfg.gameGUI.gameFadeDuration = 0.5f;
+		if (config == null)  // an asset: one for the whole run, so settings outlast a scene load
+		{
+			config = ScriptableObject.CreateInstance<GlobalInfo>();
+			config.characters = Many(23, i => {
+				var c = ScriptableObject.CreateInstance<CharacterInfo>();
+				c.name = c.characterName = i == 0 ? "Player" : "Fighter " + i;  // 0: the player's name; 1-12 enemies; 13-22 the player's fighters
+				c.lifePoints = 1000; c.maxGaugePoints = 100;
+				return c;
+			});
+			config.player1Character = config.characters[13]; config.player2Character = config.characters[1];
+			config.gameGUI.screenFadeDuration = config.gameGUI.gameFadeDuration = 0.5f;
+		}
 		var ufe = Prefab("UFE");
-		ufe.AddComponent<UFE>().UFE_Config = cfg;
+		ufe.AddComponent<UFE>().UFE_Config = config;
 		ufe.SetActive(true);
 
 		Spot(null, "Position1", -3, "Position1").SetActive(true);
