@@ -3,7 +3,7 @@
 //   <target> <method> [argument]   a tap: target is a component type (the first active one) or an object's name
 //   press <button or key>          a touch button or a key, down for one frame
 //   wait <seconds>                 runs the game for that long
-//   show                           prints the active objects and the texts that they show
+//   show                           prints the active objects, their texts, toggles and touch zones that are on
 using System;
 using System.Globalization;
 using System.Linq;
@@ -29,6 +29,7 @@ static class Program
 			else if (words[0] == "show") Show();
 			else if (words.Length > 1)
 			{
+				StandIn.StartPending();
 				Tap(words[0], words[1], words.Length > 2 ? words[2] : null);
 				StandIn.Frame();
 			}
@@ -81,7 +82,11 @@ static class Program
 	static void Show(Transform current, string indent)
 	{
 		Text label = current.GetComponent<Text>();
-		Console.WriteLine(indent + current.name + (label != null ? ": \"" + label.text + "\"" : ""));
+		Toggle toggle = current.GetComponent<Toggle>();
+		TouchController touch = current.GetComponent<TouchController>();
+		Console.WriteLine(indent + current.name + (label != null ? ": \"" + label.text + "\"" : "") + (toggle != null ? (toggle.isOn ? ": on" : ": off") : ""));
+		if (touch != null && touch.isActiveAndEnabled)
+			Console.WriteLine(indent + "  zones on: " + string.Join(" ", touch.touchZones.Where(z => z.isEnabled && z.isGUIEnabled).Select(z => z.name)));
 		for (int i = 0; i < current.childCount; i++)
 			if (current.GetChild(i).gameObject.activeInHierarchy) Show(current.GetChild(i), indent + "  ");
 	}

@@ -39,4 +39,6 @@ public class VersusModeScreen : UFEScreen
 public class VersusModeAfterBattleScreen : UFEScreen
 {
 	public virtual void GoToMainMenu() { UFE.StartMainMenuScreen(); }
+	// A rematch with the configured fighters; StartGame closes this screen.
+	public virtual void RepeatBattle() { UFE.StartGame(UFE.config.gameGUI.gameFadeDuration); }
 }

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
 namespace UnityEngine
@@ -97,12 +98,14 @@ namespace UnityEngine
 
 	public struct NetworkPlayer
 	{
-		/// <summary>This machine's first IPv4 address as .NET finds it, else its loopback.</summary>
+		/// <summary>This machine's first IPv4 address that is not the loopback, by its name or its interfaces, else the loopback.</summary>
 		public string ipAddress
 		{
 			get
 			{
-				IPAddress found = Dns.GetHostAddresses(Dns.GetHostName()).FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
+				IPAddress found = Dns.GetHostAddresses(Dns.GetHostName())
+					.Concat(NetworkInterface.GetAllNetworkInterfaces().SelectMany(n => n.GetIPProperties().UnicastAddresses.Select(u => u.Address)))
+					.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(a));
 				return (found ?? IPAddress.Loopback).ToString();
 			}
 		}

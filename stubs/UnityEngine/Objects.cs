@@ -224,16 +224,7 @@ namespace UnityEngine
 		{
 			inFrame = true;
 			Time.frameCount++;
-			for (bool any = true; any;)
-			{
-				any = false;
-				foreach (MonoBehaviour mb in behaviours.ToArray())
-					if (!mb.started && mb.awoken && !mb.destroyed && mb.isActiveAndEnabled)
-					{
-						mb.started = any = true;
-						Call(mb, "Start");
-					}
-			}
+			StartPending();
 			ForEachLive("FixedUpdate");
 			ForEachLive("Update");
 			foreach (Coroutine c in coroutines.ToArray())
@@ -259,6 +250,21 @@ namespace UnityEngine
 				string scene = pendingScene;
 				pendingScene = null;
 				LoadScene(scene);
+			}
+		}
+
+		/// <summary>Start on each awake, enabled behaviour that has not started: Unity runs them all before a frame's input.</summary>
+		public static void StartPending()
+		{
+			for (bool any = true; any;)
+			{
+				any = false;
+				foreach (MonoBehaviour mb in behaviours.ToArray())
+					if (!mb.started && mb.awoken && !mb.destroyed && mb.isActiveAndEnabled)
+					{
+						mb.started = any = true;
+						Call(mb, "Start");
+					}
 			}
 		}
 

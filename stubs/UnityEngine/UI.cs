@@ -5,7 +5,7 @@ using UnityEngine.Events;
 namespace UnityEngine.UI
 {
 	public class Graphic : MonoBehaviour { public Color color = Color.white; }
-	public class Text : Graphic { public string text = ""; public int fontSize = 14; public Font font; }
+	public class Text : Graphic { public string text { get; set; } = ""; public int fontSize = 14; public Font font; }
 	public class Image : Graphic { public Sprite sprite; }
 	public class Selectable : MonoBehaviour { }
 	public class Slider : Selectable
