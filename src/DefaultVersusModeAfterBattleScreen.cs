@@ -141,8 +141,7 @@ public class DefaultVersusModeAfterBattleScreen : VersusModeAfterBattleScreen
         {
             nextBattleButton.SetActive(false);
             repeatBattleButton.SetActive(true);
-            // The win check compares names, not player indices.
-            if (UFEBridgeScript.instance.winnerName == GameConstants.getTempPlayerName())
+            if (UFEBridgeScript.instance.Category == "me")
                 instruction.text = "Welldone, you just smashed " + UFEBridgeScript.instance.looserName;
             else
                 instruction.text = "Oh looser, Better luck next time";

@@ -126,6 +126,27 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void AVersusFightWonByThePartnerIsAWin()
+	{
+		Tap(Find<MainMenuListener>().quickStartButtonClicked);
+		Tap(Find<EpisodeMenuSelection>().EasyButton);
+		Tap(Find<HeaderMenuListener>().updateProfileButtonClicked);
+		Tap(Find<UserProfileData>().backButtonClicked);
+		Tap(() => Find<LevelsMap>().SelectLevel(1));
+		Fight();
+		Run(11);
+		StandIn.Press("SwitchPlayer");
+		Run(1);
+		Assert.Same(UFE.config.characters[18], UFE.config.player1Character);
+		WinFight();
+		Assert.Equal("Welldone, you just smashed " + UFEBridgeScript.instance.looserName, Find<DefaultVersusModeAfterBattleScreen>().instruction.text);
+		Tap(Find<DefaultVersusModeAfterBattleScreen>().RepeatBattle);
+		Run(1);
+		LoseFight();
+		Assert.Equal("Oh looser, Better luck next time", Find<DefaultVersusModeAfterBattleScreen>().instruction.text);
+	}
+
+	[Fact]
 	public void KnockoutLossStartsTheTournamentAgain()
 	{
 		UFEGameConstants.setKnockoutMatchNumber(3);
