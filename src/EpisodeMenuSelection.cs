@@ -38,6 +38,7 @@ public class EpisodeMenuSelection : MonoBehaviour
     public void EasyButton()
     {
         UFE.config.aiOptions.selectedDifficultyLevel = AIDifficultyLevel.VeryEasy;
+        GameConstants.EpisodeNumber = 1;
         PlayerPrefsMapProgressManager.Episode = 1;
         if (BackgroundMusicController.instance.MapMenus != null)
         {

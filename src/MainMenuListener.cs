@@ -84,7 +84,7 @@ public Material ground;
         
         // The texture is picked by number; for example, TexturesNumber 3 loads "Textures/g3".
         ground.mainTexture = Instantiate(Resources.Load("Textures/g" + GroundTextures.TexturesNumber)) as Texture2D;
-        if (AdConstants.shouldBannerShowInMatch == 1)
+        if (AdConstants.shouldBannerShowInMatch == 1 && GameObject.FindGameObjectWithTag("UI") != null)
         {
             GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ShowBannerAd();
         }

@@ -23,8 +23,8 @@ public class NetworkGameScreen : UFEScreen
 	{
 		var hostName = Dns.GetHostName();
 		var hostEntry = Dns.GetHostEntry(hostName);
-		var address = hostEntry.AddressList;
-		return address[address.Length - 1].ToString();
+		var address = System.Array.FindAll(hostEntry.AddressList, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6);
+		return address.Length > 0 ? address[address.Length - 1].ToString() : string.Empty;
 	}
 	
 	virtual public string GetIP()

@@ -21,7 +21,7 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 			Debug.Log ("asd:" + UFEBridgeScript.instance.enemyIndex);
 				totalKOTeamsLabel.text = "" + UFEGameConstants.getKnockoutMatchNumber ();
 
-		if (AdConstants.shouldBannerShowInMatch == 1) {
+		if (AdConstants.shouldBannerShowInMatch == 1 && GameObject.FindGameObjectWithTag ("UI") != null) {
 			GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().ShowBannerAd ();
 		}
 
@@ -60,11 +60,11 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 		}
 
 
-		// A value of 6 (five knockouts) shows the win message. Other values below 7 show the
-		// prompt, and 7 or more shows the knocked-out message.
-		if (UFEBridgeScript.instance.enemyIndex == 6) {
+		// A value of 9 (eight knockouts, the last pair beaten) shows the win message. Lower values
+		// show the prompt, and higher ones the knocked-out message.
+		if (UFEBridgeScript.instance.enemyIndex == 9) {
 			message.text = "Congratulations!!!\n You knocked out all rivals.";
-		} else if (UFEBridgeScript.instance.enemyIndex < 7) {
+		} else if (UFEBridgeScript.instance.enemyIndex < 9) {
 			message.text = "Knockout all enemies.";
 		} else {
 			message.text = "You are knocked out !!!";

@@ -101,7 +101,9 @@ public class JobTests : GameTest
 		Tap(episodes.HardButton);
 		Assert.Equal("Complete the Mediume Mode", Find<AlertDialogManager>().descriptionLabel.text);
 		Tap(Find<AlertDialogManager>().closeButtonClicked);
+		GameConstants.EpisodeNumber = 2;  // as an earlier Medium pick leaves it
 		Tap(episodes.EasyButton);
+		Assert.Equal(1, GameConstants.EpisodeNumber);
 		Assert.NotNull(Find<LevelsMap>());
 		Assert.Null(Find<EpisodeMenuSelection>());
 	}

@@ -79,6 +79,17 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void TheFightStartsWithTheMatchBannerOnAndNoAdsObject()
+	{
+		AdConstants.shouldBannerShowInMatch = 1;
+		OpenMapLevel(1);
+		Object.Destroy(GameObject.FindGameObjectWithTag("UI"));
+		Fight();
+		Assert.NotNull(UFE.battleGUI);
+		Assert.Null(Find<WarmUpPlayersMenuListener>());
+	}
+
+	[Fact]
 	public void LevelsOpenOneAfterAnotherForEachEpisode()
 	{
 		PlayerPrefsMapProgressManager.Episode = 1;
@@ -149,8 +160,9 @@ public class RuleTests : GameTest
 	[Fact]
 	public void KnockoutLossStartsTheTournamentAgain()
 	{
-		UFEGameConstants.setKnockoutMatchNumber(3);
+		UFEGameConstants.setKnockoutMatchNumber(5);
 		Tap(Find<MainMenuListener>().GoToCareerModeScreen);
+		Assert.Equal("Knockout all enemies.", Find<SuddenDeathTournamentScript>().message.text);
 		Tap(Find<SuddenDeathTournamentScript>().nextButtonClicked);
 		Fight();
 		LoseFight();
@@ -175,6 +187,7 @@ public class RuleTests : GameTest
 		Assert.Equal(0, GameConstants.getCoins());
 		Tap(Find<KnockoutSummaryManager>().closeButtonClicked);
 		Tap(UFEBridgeScript.instance.GoToKnockoutModeScreen);
+		Assert.Equal("Congratulations!!!\n You knocked out all rivals.", Find<SuddenDeathTournamentScript>().message.text);
 		Tap(Find<SuddenDeathTournamentScript>().nextButtonClicked);
 		Assert.Null(Find<VersusMenuListener>());
 		Tap(Find<AlertDialogManager>().confirmButtonClicked);
